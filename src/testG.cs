@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class testG : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		// Gravity also pulls along negative z, bending balls back toward the player.
+		Physics.gravity = new Vector3 (0, -17f, -4f);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+	}
+}
