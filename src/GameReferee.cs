@@ -150,6 +150,12 @@ public class gameReferee : MonoBehaviour {
 	
 	IEnumerator EndQTR()
 	{
+		master.setTime = "Qend";
+		if(master.gameScore > master.HighScore){
+			PlayerPrefs.SetInt("HIGHScore", master.gameScore);
+			PlayerPrefs.SetString("Team", master.selectTeam);
+			PlayerPrefs.Save();
+		}
 		Bball.SendMessage("EndQTR");
 		// fadeOut is fully black at 6 s; the end scene loads at 6.5 s.
 		StartCoroutine ("fadeOut");

@@ -18,6 +18,15 @@ public class Plunger : MonoBehaviour {
 		pullPosMax = transform.position + new Vector3(0,0,-pullPower);
 	}
 	
+	void Update () {
+		if(Input.GetKeyDown(keyCode)){
+			pull();
+		}
+		if(Input.GetKeyUp(keyCode)){
+			atk();
+		}
+	}
+	
 	void OnCollisionEnter(Collision on){
 		if(on.gameObject.tag=="ball"){
 			ballc.gameObject.SendMessage("unhevyness");

@@ -20,6 +20,7 @@ public class ball : MonoBehaviour {
 		// The stall watch starts on the first shatter contact and runs until the quarter ends.
 		if(!fc && c.gameObject.tag=="shatter"){
 			fc=true;
+			master.setTime="run";
 			StartCoroutine("FaulCheck");
 		}
 		
@@ -68,6 +69,11 @@ public class ball : MonoBehaviour {
 				timer=0;
 			}
 		}
+	}
+	
+	void onring(Vector3 pos){
+		gameObject.transform.position = pos;
+		master.air = true;
 	}
 	
 	void EndQTR(){

@@ -5,9 +5,9 @@ public class fall : MonoBehaviour {
 	public AudioClip sound4;
 	void OnCollisionEnter (Collision ball)
 	{
-		// Zero the speed before ReStart so the ball resets from rest.
+		// Zero the speed before SetBall so the ball resets from rest.
 		ball.rigidbody.velocity = Vector3.zero;
-		ball.gameObject.SendMessage("ReStart");
+		ball.gameObject.SendMessage("SetBall");
 		shatter.SendMessage ("unhevyness");
 		AudioSource.PlayClipAtPoint (sound4, transform.position);
 	}
