@@ -37,15 +37,6 @@ public static class Table {
 		goal.AddComponent<AudioSource>();
 		goal.AddComponent<enemyGoal>().defSound = Clip();
 
-		GameObject mascot = Make("X_" + master.selectTeam, "mascot");
-		mascot.AddComponent<Animator>();
-		mascot.AddComponent<mascot>();
-		Engine.AddPrefab(mascot.name, mascot);
-		GameObject marker = Make("attackMK");
-		marker.AddComponent<SpriteRenderer>();
-		marker.AddComponent<hop>();
-		Engine.AddPrefab(marker.name, marker);
-
 		GameObject pin = Make("pinball");
 		pin.AddComponent<AudioSource>().clip = Clip();
 		gameReferee referee = pin.AddComponent<gameReferee>();
@@ -54,6 +45,16 @@ public static class Table {
 		referee.endLamp.AddComponent<Renderer>();
 		referee.ahaa = Clip();
 		referee.charr = Clip();
+
+		// The referee has set the team by now.
+		GameObject mascot = Make("X_" + master.selectTeam, "mascot");
+		mascot.AddComponent<Animator>();
+		mascot.AddComponent<mascot>();
+		Engine.AddPrefab(mascot.name, mascot);
+		GameObject marker = Make("attackMK");
+		marker.AddComponent<SpriteRenderer>();
+		marker.AddComponent<hop>();
+		Engine.AddPrefab(marker.name, marker);
 
 		GameObject hole = Make("Gold-hole");
 		hole.AddComponent<Animator>();
