@@ -105,7 +105,7 @@ public static class Program {
 	}
 
 	public static void Main () {
-		UnityEngine.Random.InitState(7);
+		UnityEngine.Random.InitState(2);
 		master.selectTeam = "SVL";
 		master.selectArena = "SSC";
 		Table.Build();
