@@ -3,6 +3,7 @@
 // bodies and delivers collisions and triggers, as Unity's physics would.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine {
 	public struct Vector3 {
@@ -149,12 +150,7 @@ namespace UnityEngine {
 	public class Camera : Behaviour {
 		/// <summary>The first Camera on an active object tagged MainCamera.</summary>
 		public static Camera main {
-			get {
-				foreach (GameObject go in GameObject.FindGameObjectsWithTag("MainCamera")) {
-					if (go.GetComponent<Camera>() != null) { return go.GetComponent<Camera>(); }
-				}
-				return null;
-			}
+			get { return GameObject.FindGameObjectsWithTag("MainCamera").Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null); }
 		}
 		public Vector3 ScreenToWorldPoint (Vector3 position) { return position; }
 	}

@@ -80,7 +80,7 @@ public class TableTests : Host {
 		lampCheck bonus = check.AddComponent<lampCheck>();
 		bonus.lampTag = "lamp_A";
 		bonus.LampSound = Clip();
-		Bumper[] bumpers = GameObject.FindGameObjectsWithTag("lamp_A").Select(b => b.GetComponent<Bumper>()).Concat(new Bumper[2]).ToArray();
+		Bumper[] bumpers = { GameObject.Find("bumper").GetComponent<Bumper>(), null, null };
 		for (int i = 1; i < 3; i++) {
 			bumpers[i] = Make("bumper", "lamp_A").AddComponent<Bumper>();
 			bumpers[i].lamp = Make("icon");
