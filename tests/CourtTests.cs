@@ -5,7 +5,6 @@ using static Table;
 
 /// <summary>The court: players, mascots, the hole and dance time.</summary>
 public class CourtTests : Host {
-	static GameObject Ball () { return GameObject.Find("basketball"); }
 	static Shot Player () {
 		Make("foop-x").transform.position = new Vector3(0, 3, 15);
 		GameObject p = Make("player", "Player");

@@ -13,4 +13,5 @@ public abstract class Host {
 		Engine.Reset();
 		foreach ((FieldInfo field, object value) in start) { field.SetValue(null, value); }
 	}
+	protected static GameObject Ball () { return GameObject.Find("basketball"); }
 }

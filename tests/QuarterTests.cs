@@ -6,7 +6,6 @@ using static Table;
 
 /// <summary>A quarter on the whole table: its start, the launch, fouls, the end, the high score, messages, the three-pointer.</summary>
 public class QuarterTests : Host {
-	static GameObject Ball () { return GameObject.Find("basketball"); }
 	static void EnemyFoul () {
 		Enter(GameObject.Find("enemy goal"), Ball());
 		Hit(Ball(), GameObject.Find("out lane"));

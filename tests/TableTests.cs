@@ -6,7 +6,6 @@ using static Table;
 
 /// <summary>The table's parts: ball, drain, bumpers, kickers, targets, pickups, guards, goals, sounds, slots.</summary>
 public class TableTests : Host {
-	static GameObject Ball () { return GameObject.Find("basketball"); }
 	static int Fouls () { return Engine.Clips.Count(c => c == GameObject.Find("pinball").GetComponent<AudioSource>().clip); }
 	static void Roll (params int[] faces) {
 		GameObject[] reels = GameObject.FindGameObjectsWithTag("slot");
