@@ -13,6 +13,8 @@ public class m : MonoBehaviour {
 	void OnMouseDrag(){
 		
 		Vector3 vt = Input.mousePosition;
+		// A perspective camera needs the object's depth, or the point is the camera's own position.
+		vt.z = transform.position.z - Camera.main.transform.position.z;
 		World_Pos = Camera.main.ScreenToWorldPoint (vt);
 		Debug.Log(World_Pos);
 		// Keeps the object's own z, so dragging moves it only in x and y.
