@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 
 public class lampCheck : MonoBehaviour {
-	private static System.Collections.Generic.Dictionary<string, int> bj;
 	public string lampTag = "lamp_";
 	private bool waits;
 	private bool myFlag;

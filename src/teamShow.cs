@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -7,7 +6,6 @@ public class teamShow : MonoBehaviour {
 	string my;
 	string en;
 	Text teams;
-	static Dictionary<string, int> bn;
 
 	// Use this for initialization
 	void Start () {
