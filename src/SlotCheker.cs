@@ -16,13 +16,13 @@ public class SlotCheker : MonoBehaviour {
 		// Reads the first three slot panels found; a panel value of 0 leaves its spot open for the
 		// next slot.
 		GameObject[] targets = GameObject.FindGameObjectsWithTag("slot");
-		foreach (GameObject bll in targets){
+		foreach (GameObject sl in targets){
 			if(a==0){
-				a=bll.GetComponent<slot>().panel;
+				a=sl.GetComponent<slot>().panel;
 			}else if(b==0){
-				b=bll.GetComponent<slot>().panel;
+				b=sl.GetComponent<slot>().panel;
 			}else if(c==0){
-				c=bll.GetComponent<slot>().panel;
+				c=sl.GetComponent<slot>().panel;
 			}
 		}
 		// Only three matching panels pay out; values outside 1 to 6 play the sound and award
@@ -34,8 +34,8 @@ public class SlotCheker : MonoBehaviour {
 					master.gameScore+=6000;
 					master.coments="Chance!";
 					GameObject[] team = GameObject.FindGameObjectsWithTag("Player");
-					foreach (GameObject ball in team){
-						ball.SendMessage("hey");
+					foreach (GameObject player in team){
+						player.SendMessage("hey");
 					}
 					GetComponent<AudioSource>().PlayOneShot(yeah);
 					break;
@@ -43,10 +43,10 @@ public class SlotCheker : MonoBehaviour {
 					master.gameScore+=4500;
 					GameObject[] member = GameObject.FindGameObjectsWithTag("kick");
 					bool exe=false;
-					foreach (GameObject ball in member){
-						if(!ball.GetComponent<call_bln>().call){
+					foreach (GameObject spot in member){
+						if(!spot.GetComponent<call_bln>().call){
 							exe=true;
-							ball.SendMessage("calls");
+							spot.SendMessage("calls");
 						}
 					}
 					// The fast scene loads only when every kick spot already has its mascot, and
