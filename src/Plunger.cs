@@ -8,11 +8,11 @@ public class Plunger : MonoBehaviour {
 	private Vector3 pullPosMax;
 	private Vector3 touchPos;
 	
-	private GameObject ballc;
+	private GameObject door;
 	
 	void Start () {
 		Se=false;
-		ballc=GameObject.Find("door");
+		door=GameObject.Find("door");
 		// The pulled-back rest point lies pullPower units along -z from the start position, e.g.
 		// pullPower 2 from z 0 gives z -2.
 		pullPosMax = transform.position + new Vector3(0,0,-pullPower);
@@ -29,7 +29,7 @@ public class Plunger : MonoBehaviour {
 	
 	void OnCollisionEnter(Collision on){
 		if(on.gameObject.tag=="ball"){
-			ballc.gameObject.SendMessage("unhevyness");
+			door.gameObject.SendMessage("unhevyness");
 		}
 	}
 	
