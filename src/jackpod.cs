@@ -6,10 +6,10 @@ public class jackpod : MonoBehaviour {
 	public GameObject Pusher;
 	private Animator anim;
 	private int x;
-	private bool slot;
+	private bool rolling;
 	// Use this for initialization
 	void Start () {
-		slot = false;
+		rolling = false;
 		anim = Pusher.GetComponent<Animator>();
 	}
 	void OnCollisionEnter (Collision c)
@@ -18,14 +18,14 @@ public class jackpod : MonoBehaviour {
 		c.rigidbody.AddForce (vel);
 		master.gameScore += 400;
 		GetComponent<AudioSource> ().Play ();
-		// The bumper always scores 400; slot only stops a new roll for 2.5 s.
-		if(!slot){
+		// The bumper always scores 400; rolling only stops a new roll for 2.5 s.
+		if(!rolling){
 			StartCoroutine ("allroll");
 		}
 	}
 	IEnumerator allroll ()
 	{
-		slot = true;
+		rolling = true;
 		anim.SetBool("on", true);
 		// The integer range excludes RandMax, so x runs from 1 to RandMax - 1.
 		x = Random.Range (1,master.RandMax);
@@ -44,6 +44,6 @@ public class jackpod : MonoBehaviour {
 		}
 		yield return new WaitForSeconds(2.5f);
 		anim.SetBool("on", false);
-		slot = false;
+		rolling = false;
 	}
 }
