@@ -60,9 +60,9 @@ public class gameReferee : MonoBehaviour {
 		// 3.5 s, when it is clear.
 		fades.color = new Color (0f,0f,0f,1f);
 		fades.enabled = true;
-		Color xx = new Color (0f,0f,0f,0f);
+		Color clear = new Color (0f,0f,0f,0f);
 		yield return new WaitForSeconds(0.5f);
-		fades.CrossFadeColor (xx,3f,false,true);
+		fades.CrossFadeColor (clear,3f,false,true);
 		yield return new WaitForSeconds(1.0f);
 		if(master.QTR == 1){GetComponent<AudioSource> ().PlayOneShot(charr);}
 		yield return new WaitForSeconds(2.0f);
