@@ -20,7 +20,7 @@ public class call_bln : MonoBehaviour {
 	void calls(){
 		if(!call){
 			call=true;
-			blnLR=Instantiate(bln, transform.position, transform.rotation) as GameObject;
+			blnLR=Instantiate(bln, transform.position, transform.rotation);
 			// Untagged so the slot's search for mascots skips ordinary calls; dance calls are
 			// tagged mascot below.
 			blnLR.tag = "Untagged";

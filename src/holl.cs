@@ -24,7 +24,7 @@ public class holl : MonoBehaviour {
 		bln = Resources.Load (bbo) as GameObject;
 		atk = Resources.Load ("attackMK") as GameObject;
 		// The marker sits 2 above and 1.5 ahead of the hole and stays hidden until attacks runs.
-		attack = Instantiate (atk,new Vector3(transform.position.x, transform.position.y + 2, transform.position.z + 1.5f),atk.transform.rotation) as GameObject;
+		attack = Instantiate (atk,new Vector3(transform.position.x, transform.position.y + 2, transform.position.z + 1.5f),atk.transform.rotation);
 		attack.GetComponent<Renderer> ().enabled = false;
 		//他のオブジェクトの指定//
 		plyers = GameObject.FindGameObjectsWithTag ("Player");
@@ -97,7 +97,7 @@ public class holl : MonoBehaviour {
 				master.CalledFst = true;
 				StartCoroutine ("BGM");
 			}else{
-				dancer = Instantiate (bln, Bpos[x-1], bln.transform.rotation) as GameObject;
+				dancer = Instantiate (bln, Bpos[x-1], bln.transform.rotation);
 				dancer.GetComponent<mascot>().dance = true;	
 				dancer.GetComponent<mascot>().HP = 7f;
 			}
@@ -167,7 +167,7 @@ public class holl : MonoBehaviour {
 		// Worth 6000 against 2000 for a plain push.
 		master.gameScore += 6000;
 		yield return new WaitForSeconds(0.3f);
-		dancer = Instantiate (bln, transform.position, bln.transform.rotation) as GameObject;
+		dancer = Instantiate (bln, transform.position, bln.transform.rotation);
 		dancer.transform.LookAt (targetOBJ.transform.position);
 		// Untagged, so the "mascot" search in BGM does not collect this balloon.
 		dancer.tag = "Untagged";
@@ -181,7 +181,7 @@ public class holl : MonoBehaviour {
 		if(dancer){dancer.SendMessage("isExplo");}
 		yield return new WaitForSeconds(0.5f);
 		master.gameScore += sc;
-		dancer = Instantiate (bln, targetOBJ.transform.position, bln.transform.rotation) as GameObject;
+		dancer = Instantiate (bln, targetOBJ.transform.position, bln.transform.rotation);
 		dancer.transform.LookAt (transform.position);
 		dancer.tag = "Untagged";
 		dancer.transform.parent = gameObject.transform;
