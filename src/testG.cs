@@ -5,7 +5,7 @@ public class testG : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Gravity also pulls along negative z, bending balls back toward the player.
-		Physics.gravity = new Vector3 (0, -17f, -4f);
+		Physics.gravity = master.gravity;
 	}
 	
 	// Update is called once per frame
